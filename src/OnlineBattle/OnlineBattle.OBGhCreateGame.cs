@@ -1,0 +1,172 @@
+using ServerFramework;
+using ServerFramework.DBArrays;
+using System;
+
+namespace OnlineBattle
+{
+    /// <summary>
+    /// Starts a practice match against a recorded opponent. The reply describes that opponent.
+    /// </summary>
+    public class OBGhCreateGame : ICloneable, IServerRequest
+	{
+        public OBGhCreateGame(Court court, bool noob, ServerFramework.ServerRqCallBack callBack)
+        {
+            RequestType = ServerFramework.RequestType.Merge;
+            CallBack = callBack;
+
+            // The noob flag is sent as 1 or 0, after the court's integer value.
+            string[] strings = { ((int)court) + "", (noob?1:0) + "" };
+            RequestData = strings;
+        }
+
+        public int RequestID
+        {
+            get
+            {
+                return 2124;
+            }
+        }
+
+        public int KindID
+        {
+            get
+            {
+                return 16;
+            }
+        }
+
+        #region IServerRequest implementation
+
+        public object Clone()
+        {
+            return null;
+        }
+
+        public ServerFramework.RequestPriority Priority
+        {
+            get
+            {
+                return ServerFramework.RequestPriority.Default;
+            }
+        }
+
+        public string[] RequestData
+        {
+            get;
+            private set;
+        }
+
+        public ServerFramework.RequestType RequestType
+        {
+            get;
+            private set;
+        }
+
+        public bool Mix(ServerFramework.IServerRequest other)
+        {
+            return false;
+        }
+
+        public ServerFramework.ServerRqCallBack CallBack
+        {
+            get;
+            private set;
+        }
+
+        /// <summary>
+        /// parse result of our request.
+        /// this function parse Int(id), String(name), Int(lvl), Int(exp),
+        /// Int(rating), String(bin), Int(shoot), Int(hit), Int(flawless),
+        /// String(hash), Int(timestamp)
+        /// </summary>
+        /// <param name="cursor">pointer to the current position in the string which holds the server responce.
+        /// this position will be moved on 1 element by each called Read function.</param>
+        /// <param name="answer">server answer which has to be parsed.</param>
+        /// <returns>results of read operation.</returns>
+        public object Parse(ref int cursor, ref string answer)
+        {
+            // Eleven fields are read in a fixed order, and callers look values up by these keys,
+            // so renaming a key breaks them. Any failed read returns NoGhost, never a partial
+            // dictionary.
+            int tmp;
+            string str;
+            ServerErrors.NoGhost err = new ServerErrors.NoGhost ();
+
+            System.Collections.Generic.Dictionary<string, object> dict = new System.Collections.Generic.Dictionary<string, object>();
+
+            if (!Parser.ReadInt(ref cursor, ref answer, out tmp))
+            {
+                // ReadAllRequestData reads off the remainder of this reply before returning, so
+                // the cursor is not left inside it.
+                Parser.ReadAllRequestData(ref cursor, ref answer);
+                return err;
+            }
+            dict["ID"] = tmp;
+            if (!Parser.ReadString(ref cursor, ref answer, out str))
+            {
+                Parser.ReadAllRequestData(ref cursor, ref answer);
+                return err;
+            }
+            dict["Name"] = str;
+            if (!Parser.ReadInt(ref cursor, ref answer, out tmp))
+            {
+                Parser.ReadAllRequestData(ref cursor, ref answer);
+                return err;
+            }
+            dict["Level"] = tmp;
+            if (!Parser.ReadInt(ref cursor, ref answer, out tmp))
+            {
+                Parser.ReadAllRequestData(ref cursor, ref answer);
+                return err;
+            }
+            dict["ExpSc"] = tmp;
+            if (!Parser.ReadInt(ref cursor, ref answer, out tmp))
+            {
+                Parser.ReadAllRequestData(ref cursor, ref answer);
+                return err;
+            }
+            dict["ELORate"] = tmp;
+            if (!Parser.ReadString(ref cursor, ref answer, out str))
+            {
+                Parser.ReadAllRequestData(ref cursor, ref answer);
+                return err;
+            }
+            // Bin is stored after Decode(). Name and Hash are kept exactly as received.
+            dict["Bin"] = str.Decode();
+            if (!Parser.ReadInt(ref cursor, ref answer, out tmp))
+            {
+                Parser.ReadAllRequestData(ref cursor, ref answer);
+                return err;
+            }
+            dict["Shoot"] = tmp;
+            if (!Parser.ReadInt(ref cursor, ref answer, out tmp))
+            {
+                Parser.ReadAllRequestData(ref cursor, ref answer);
+                return err;
+            }
+            dict["Hit"] = tmp;
+            if (!Parser.ReadInt(ref cursor, ref answer, out tmp))
+            {
+                Parser.ReadAllRequestData(ref cursor, ref answer);
+                return err;
+            }
+            dict["Flawless"] = tmp;
+            if (!Parser.ReadString(ref cursor, ref answer, out str))
+            {
+                Parser.ReadAllRequestData(ref cursor, ref answer);
+                return err;
+            }
+            dict["Hash"] = str;
+            if (!Parser.ReadInt(ref cursor, ref answer, out tmp))
+            {
+                Parser.ReadAllRequestData(ref cursor, ref answer);
+                return err;
+            }
+            // TimeStamp is the last field, so a reply that stops short of it still yields NoGhost.
+            dict["TimeStamp"] = tmp;
+            return dict;
+        }
+
+        #endregion
+    }
+}

@@ -1,4 +1,3 @@
-using ServerFramework.IapManager.IapPlugin;
 using System;
 
 namespace OnlineBattle

@@ -42,6 +42,8 @@ namespace ServerFramework
 		Queue = 4,
 		QueueSame = 8,
 		Single = 16,
-		Mix = 32
+		Mix = 32,
+		PreDelete = 64,
+		GetOppHistory = 128
 	}
 }

@@ -1,5 +1,4 @@
 using ServerFramework.DBArrays;
-using ServerFramework.IapManager;
 using UnityEngine;
 
 #pragma warning disable 219, 414, 169

@@ -3,6 +3,7 @@ using Extensions.Fonts;
 using Extensions.GUIEx;
 using Extensions.GUIEx.OBJ;
 using UnityEngine;
+using ExScreen = Extensions.ExScreen;
 
 namespace Tutorial
 {

@@ -2,6 +2,7 @@ using Extensions;
 using Extensions.GUIEx;
 using Extensions.GUIEx.OBJ;
 using UnityEngine;
+using ExScreen = Extensions.ExScreen;
 
 namespace Tutorial
 {

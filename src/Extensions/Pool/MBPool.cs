@@ -1,0 +1,7 @@
+// Named by the interfaces' signatures only; nothing calls it yet.
+namespace Extensions.Pool
+{
+    public class MBPool
+    {
+    }
+}

@@ -1,0 +1,11 @@
+// Named by the interfaces' signatures only; nothing calls them yet.
+namespace Extensions
+{
+    public struct Vector3Double
+    {
+    }
+
+    public struct TextureSize
+    {
+    }
+}

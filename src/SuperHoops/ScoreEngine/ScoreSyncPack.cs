@@ -1,0 +1,7 @@
+// Named by the interfaces' signatures only; nothing calls it yet.
+namespace SuperHoops.ScoreEngine
+{
+    public class ScoreSyncPack
+    {
+    }
+}

@@ -2,6 +2,7 @@
 // project's code uses. It draws nothing, but keeps what the code sets so that a run can be read back.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -33,6 +34,14 @@ namespace UnityEngine
                 made.Remap(map);
             copy.Activate();
             return (T)map[original];
+        }
+
+        /// <summary>
+        /// The behaviours of type T in the scene.
+        /// </summary>
+        public static T[] FindObjectsOfType<T>() where T : Object
+        {
+            return MonoBehaviour.Live.OfType<T>().ToArray();
         }
 
         public static void Destroy(Object obj)
@@ -104,6 +113,11 @@ namespace UnityEngine
                 if (component is T)
                     return (T)(object)component;
             return default(T);
+        }
+
+        public T[] GetComponents<T>()
+        {
+            return _components.OfType<T>().ToArray();
         }
 
         public T AddComponent<T>() where T : Component

@@ -19,6 +19,14 @@ namespace Extensions.GUIEx
 
         public static GUIAudioPlayer Player { get; private set; }
 
+        /// <summary>
+        /// The shown window with the highest Priority: the one that gets the touches.
+        /// </summary>
+        public static Window TopWindow
+        {
+            get { return _Windows.Where(w => w.Visible).OrderByDescending(w => w.Priority).FirstOrDefault(); }
+        }
+
         internal static void Register(Window window)
         {
             _Windows.Add(window);
@@ -31,7 +39,7 @@ namespace Extensions.GUIEx
 
         private void Update()
         {
-            Window top = _Windows.Where(w => w.Visible).OrderByDescending(w => w.Priority).FirstOrDefault();
+            Window top = TopWindow;
             if (top != null)
                 foreach (InputEngine.Emulator.Touch touch in _input.touches)
                     top.Action(touch);

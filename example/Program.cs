@@ -31,12 +31,12 @@ public static class Program
         scene.AddComponent<GUIManager>();
         _requests = scene.AddComponent<RequestManager>();
 
-        ShowDailyRewards();
+        ShowDailyRewards(scene);
         ShowTutorials();
         SendRequests();
     }
 
-    private static void ShowDailyRewards()
+    private static void ShowDailyRewards(GameObject scene)
     {
         Console.WriteLine("== daily rewards");
         var window = new DailyRewardsWindow();
@@ -54,8 +54,10 @@ public static class Program
             Console.WriteLine("{0}: {1} at {2}{3}", string.Join(": ", texts), day.gameObject.name, day.transform.localPosition,
                 day.Animation.IsPlaying(day.AnimationName) ? ", playing " + day.AnimationName : "");
         }
-        Tap();
-        Console.WriteLine("tapped: window shown {0}, prefab alive {1}", window.Visible, (bool)list);
+        var middle = new Vector2(Screen.width / 2, Screen.height / 2);
+        StandInHost.RunFrame(FRAME, middle, true);
+        StandInHost.RunFrame(FRAME, middle, false);
+        Console.WriteLine("clicked: window shown {0}, prefab alive {1}, sound {2}", window.Visible, (bool)list, scene.GetComponent<AudioSource>().clip.name);
     }
 
     private static void ShowTutorials()

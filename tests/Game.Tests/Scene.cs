@@ -49,5 +49,15 @@ namespace Game.Tests
             StandInHost.RunFrame(FRAME, new Touch { position = middle, phase = TouchPhase.Began });
             StandInHost.RunFrame(FRAME, new Touch { position = middle, phase = TouchPhase.Ended });
         }
+
+        /// <summary>
+        /// The same with the mouse, which acts as a touch when there are none.
+        /// </summary>
+        public static void Click()
+        {
+            var middle = new Vector2(Screen.width / 2, Screen.height / 2);
+            StandInHost.RunFrame(FRAME, middle, true);
+            StandInHost.RunFrame(FRAME, middle, false);
+        }
     }
 }

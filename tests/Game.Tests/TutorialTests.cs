@@ -84,7 +84,8 @@ namespace Game.Tests
             Assert.False(InGameTutorial.ShowSDWindow(() => hidden++));
             InGameTutorial.RefreshTutorials();
             Assert.True(InGameTutorial.ShowSDWindow(null));
-            Scene.Tap();
+            Scene.Click();
+            Assert.Null(GUIManager.TopWindow);
             Assert.Equal(1, hidden);
         }
     }

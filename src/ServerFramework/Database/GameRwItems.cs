@@ -8,34 +8,41 @@ namespace ServerFramework.Database
         public abstract GameRwType Type { get; }
     }
 
-    public class GameRwItemCash : AGameRwItem
+    /// <summary>
+    /// An item given as an amount.
+    /// </summary>
+    public abstract class AGameRwItemAmount : AGameRwItem
     {
-        public GameRwItemCash(int amount)
+        protected AGameRwItemAmount(int amount)
         {
             Amount = amount;
+        }
+
+        public int Amount { get; private set; }
+    }
+
+    public class GameRwItemCash : AGameRwItemAmount
+    {
+        public GameRwItemCash(int amount) : base(amount)
+        {
         }
 
         public override GameRwType Type
         {
             get { return GameRwType.Cash; }
         }
-
-        public int Amount { get; private set; }
     }
 
-    public class GameRwItemBottles : AGameRwItem
+    public class GameRwItemBottles : AGameRwItemAmount
     {
-        public GameRwItemBottles(int amount)
+        public GameRwItemBottles(int amount) : base(amount)
         {
-            Amount = amount;
         }
 
         public override GameRwType Type
         {
             get { return GameRwType.Bottles; }
         }
-
-        public int Amount { get; private set; }
     }
 
     public class GameRwItemJersey : AGameRwItem

@@ -66,20 +66,16 @@ namespace Extensions.ExScreen
         /// Where the reference's top left corner lands: the room left over is shared out by the
         /// anchor's column (left, center, right) and row (upper, middle, lower).
         /// </summary>
-        private Vector2 Origin
+        private Vector2 Origin(Vector2 scale)
         {
-            get
-            {
-                Vector2 scale = Scale;
-                int anchor = (int)Aligment;
-                return new Vector2(_screen.x + (_screen.width - _reference.Width * scale.x) * (anchor % 3) / 2,
-                    _screen.y + (_screen.height - _reference.Height * scale.y) * (anchor / 3) / 2);
-            }
+            int anchor = (int)Aligment;
+            return new Vector2(_screen.x + (_screen.width - _reference.Width * scale.x) * (anchor % 3) / 2,
+                _screen.y + (_screen.height - _reference.Height * scale.y) * (anchor / 3) / 2);
         }
 
         public Rect ToScreen(Rect rect)
         {
-            Vector2 scale = Scale, origin = Origin;
+            Vector2 scale = Scale, origin = Origin(scale);
             return new Rect(origin.x + rect.x * scale.x, origin.y + rect.y * scale.y, rect.width * scale.x, rect.height * scale.y);
         }
 
@@ -88,7 +84,7 @@ namespace Extensions.ExScreen
         /// </summary>
         public Vector2 ToReference(Vector2 screenPosition)
         {
-            Vector2 scale = Scale, origin = Origin;
+            Vector2 scale = Scale, origin = Origin(scale);
             return new Vector2((screenPosition.x - origin.x) / scale.x, (UnityEngine.Screen.height - screenPosition.y - origin.y) / scale.y);
         }
     }

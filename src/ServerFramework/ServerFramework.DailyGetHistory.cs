@@ -105,7 +105,8 @@ namespace ServerFramework
             object[][] data = new object[3][];
 			if (Parser.ReadInt(ref cursor, ref answer, out count))
 			{
-				for (int i = 0; i < count; i++)
+				// Rows past the third are not read.
+				for (int i = 0; i < count && i < data.Length; i++)
 				{
 					data[i] = new object[3];
 					string nick;

@@ -45,6 +45,10 @@ namespace Game.Tests
             Assert.Equal(new object[] { "Big Mike", DatabaseShopOutfits.DEFAULT_OUTFIT_ID, null }, history[0]);
             Assert.Equal(new object[] { "Ann", 4, 250 }, history[1]);
             Assert.Equal(new object[] { string.Empty, null, null }, history[2]);
+            // A count past three reads three rows.
+            history = (object[][])Parse(new DailyGetHistory(0, null), "4 A 1 10 B 2 20 C 3 30 D 4 40\n", out cursor);
+            Assert.Equal(3, history.Length);
+            Assert.Equal(new object[] { "C", 3, 30 }, history[2]);
         }
 
         [Fact]

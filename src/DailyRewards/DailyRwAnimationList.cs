@@ -16,13 +16,14 @@ namespace DailyRewards
 
         #region Text
         /// <summary>
-        /// Holds five labels, so a list with more than five days has no label for day six onward.
+        /// Holds five labels, so a list with more than five days leaves day six onward unlabeled.
         /// </summary>
         static readonly string[] _DAYS_NUMBERS = new string[] { "1st day", "2nd day", "3rd day", "4th day", "5th day" };
         #endregion
 
         /// <summary>
-        /// A null or empty list builds nothing and plays nothing.
+        /// A null or empty list builds nothing and plays nothing. A day with no cash, bottles or
+        /// jersey gets no panel.
         /// </summary>
         public void BuildAndPlay(AGameRwItem[][] rwItems, int playIndex)
         {
@@ -72,23 +73,23 @@ namespace DailyRewards
                     if (!string.IsNullOrEmpty(prefabPath))
                         go = (GameObject)Object.Instantiate(Resources.Load<GameObject>(prefabPath));                    
 
-                    DailyRwDay day = go.GetComponent<DailyRwDay>();
+                    DailyRwDay day = go ? go.GetComponent<DailyRwDay>() : null;
                     if (day)
                     {
                         dailyDays[i] = day;
-                        day.SetDayNumber(_DAYS_NUMBERS[i]);
+                        day.SetDayNumber(i < _DAYS_NUMBERS.Length ? _DAYS_NUMBERS[i] : string.Empty);
                         day.SetText(text);                        
                         // Parenting happens before positioning, so the localPosition set below is
                         // relative to Root.
                         day.SetRoot(Root);
                         
-                        summHeight += day.Height;
+                        summHeight += day.Height + Delta;
                     }
                 }
 
                 //Позиционирование
 
-                float height = Center.y + ((dailyDays.Length - 1) * Delta + summHeight) / 2;
+                float height = Center.y + (summHeight - Delta) / 2;
 
                 // The stack is centred on Center.y. Its total height is the sum of the panel
                 // heights plus (n - 1) gaps, and the walk starts at the top edge. Example: heights
@@ -96,14 +97,18 @@ namespace DailyRewards
                 // land at +160 and -110, and the bottom edge is at -260.
                 for (int i = 0; i < dailyDays.Length; i++)
                 {
+                    if (!dailyDays[i])
+                        continue;
                     height -= dailyDays[i].Height / 2;
                     dailyDays[i].transform.localPosition = new Vector3(Center.x, height, 0);
                     height -= dailyDays[i].Height / 2 + Delta;
                 }
 
                 // The clamp sends a negative index to the first day and an index past the end to
-                // the last, so exactly one day plays.
-                dailyDays[Mathf.Clamp(playIndex, 0, dailyDays.Length - 1)].Play();
+                // the last, so at most one day plays: none when that day has no panel.
+                DailyRwDay played = dailyDays[Mathf.Clamp(playIndex, 0, dailyDays.Length - 1)];
+                if (played)
+                    played.Play();
             }
         }
     }

@@ -38,5 +38,21 @@ namespace Game.Tests
             Assert.Empty(Object.FindObjectsOfType<DailyRwDay>());
             Assert.Equal(new object[] { "GUI_Tap", 0.5f }, new object[] { Scene.Sound.clip.name, Scene.Sound.volume });
         }
+
+        [Fact]
+        public void Show_GivesADayWithoutCashBottlesOrJerseyNoPanelAndLeavesTheSixthUnlabeled()
+        {
+            Assert.NotNull(Scene.GUI);
+            var window = new DailyRewardsWindow();
+            var cash = new AGameRwItem[] { new GameRwItemCash(100) };
+            window.Show(new[] { cash, new AGameRwItem[0], cash, cash, cash, cash }, 5);
+
+            DailyRwDay[] days = Object.FindObjectsOfType<DailyRwDay>();
+            Assert.Equal(new[] { "1st day", "3rd day", "4th day", "5th day", "" }, days.Select(d => d.gameObject.GetComponents<TextMesh>()[0].text));
+            // Five panels of 260 with 20 between stack from +690 down to -690.
+            Assert.Equal(new[] { 560f, 280f, 0f, -280f, -560f }, days.Select(d => d.transform.localPosition.y));
+            Assert.True(days[4].Animation.IsPlaying(days[4].AnimationName));
+            Scene.Tap();
+        }
     }
 }

@@ -34,7 +34,7 @@ namespace Tutorial
                 // parts.
                 Controls.Add(new OBJImage(
                     ObjectiveGUI.SpriteContainer.CreateSprite(AGUITexture.CreateColoredTexture(new Color(0.0f, 0.0f, 0.0f, 0.85f), true))
-                    ) { Rect = new Rect(-2000, -2000, 6000, 6000), DrawPriority = 0 - 2 });
+                    ) { Rect = new Rect(-2000, -2000, 6000, 6000), DrawPriority = -2 });
             }
         }
 
@@ -160,7 +160,7 @@ namespace Tutorial
         {
             switch (characterPose)
             {
-                case -72776710:
+                case OBJSprite.Tutorial_CharacterPose01:
                     {
                         switch (format)
                         {
@@ -174,7 +174,7 @@ namespace Tutorial
                                 return new[] { new Rect(484f, 1500f, 505f, 1498f), new Rect(736f, 896f, 711f, 327f), new Rect(1063f, 703f, 0f, 0f), new Rect(1192f, 1914f, 0f, 0f) };
                         }
                     break; }
-                case -72776709:
+                case OBJSprite.Tutorial_CharacterPose02:
                     {
                         switch (format)
                         {
@@ -188,7 +188,7 @@ namespace Tutorial
                                 return new[] { new Rect(484f, 1500f, 882f, 1479f), new Rect(564f, 568f, 926, 327f), new Rect(994f, 376f, 0f, 0f), new Rect(1192f, 1914, 0, 0) };
                         }
                     break; }
-                case -72776708:
+                case OBJSprite.Tutorial_CharacterPose03:
                     {
                         switch (format)
                         {
@@ -202,7 +202,7 @@ namespace Tutorial
                                 return new[] { new Rect(484f, 1500f, 747, 1478), new Rect(766f, 922f, 711f, 327f), new Rect(1080, 734, 0, 0), new Rect(1192f, 1914, 0, 0) };
                         }
                     break; }
-                case -72776707:
+                case OBJSprite.Tutorial_CharacterPose04:
                     {
                         switch (format)
                         {
@@ -217,8 +217,8 @@ namespace Tutorial
                         }
                     break; }
                 // Case labels stacked together share one layout.
-                case -72776706:
-                case -72776702:
+                case OBJSprite.Tutorial_CharacterPose05:
+                case OBJSprite.Tutorial_CharacterPose09:
                     {
                         switch (format)
                         {
@@ -232,8 +232,8 @@ namespace Tutorial
                                 return new[] { new Rect(494, 1522, 975, 1631), new Rect(628, 468, 901, 327), new Rect(1050, 276, 0, 0), new Rect(1024, 1681, 0, 0) };
                         }
                     break; }
-                case -72776705:
-                case -72776680:
+                case OBJSprite.Tutorial_CharacterPose06:
+                case OBJSprite.Tutorial_CharacterPose10:
                     {
                         switch (format)
                         {
@@ -247,7 +247,7 @@ namespace Tutorial
                                 return new[] { new Rect(450, 1502, 790, 1622), new Rect(628, 468, 901, 327), new Rect(1050, 276, 0, 0), new Rect(1024, 1681, 0, 0) };
                         }
                     break; }
-                case -72776704:
+                case OBJSprite.Tutorial_CharacterPose07:
                     {
                         switch (format)
                         {
@@ -261,8 +261,8 @@ namespace Tutorial
                                 return new[] { new Rect(480, 1502, 548, 1625), new Rect(628, 468, 901, 327), new Rect(1050, 276, 0, 0), new Rect(1024, 1681, 0, 0) };
                         }
                     break; }
-                case -72776703:
-                case -72776678:
+                case OBJSprite.Tutorial_CharacterPose08:
+                case OBJSprite.Tutorial_CharacterPose12:
                     {
                         switch (format)
                         {
@@ -289,41 +289,41 @@ namespace Tutorial
         {
             switch (characterPose)
             {
-                case -72776710:
-                case -72776709:
-                case -72776708:
-                case -72776707:
+                case OBJSprite.Tutorial_CharacterPose01:
+                case OBJSprite.Tutorial_CharacterPose02:
+                case OBJSprite.Tutorial_CharacterPose03:
+                case OBJSprite.Tutorial_CharacterPose04:
                     {
                         switch (format)
                         {
                             case ExScreen.ScreenFormat._640_960:
-                                return new[] { characterPose, -708246059 };
+                                return new[] { characterPose, OBJSprite.Tutorial_CommentsBar960 };
                             case ExScreen.ScreenFormat._640_1136:
                             case ExScreen.ScreenFormat._1080_1920:
-                                return new[] { characterPose, -481026684 };
+                                return new[] { characterPose, OBJSprite.Tutorial_CommentsBar1920 };
                             case ExScreen.ScreenFormat._768_1024:
                             case ExScreen.ScreenFormat._1536_2048:
-                                return new[] { characterPose, -481005472 };
+                                return new[] { characterPose, OBJSprite.Tutorial_CommentsBar2048 };
                         }
                     break; }
-                case -72776706:
-                case -72776705:
-                case -72776704:
-                case -72776703:
-                case -72776702:
-                case -72776680:
-                case -72776678:
+                case OBJSprite.Tutorial_CharacterPose05:
+                case OBJSprite.Tutorial_CharacterPose06:
+                case OBJSprite.Tutorial_CharacterPose07:
+                case OBJSprite.Tutorial_CharacterPose08:
+                case OBJSprite.Tutorial_CharacterPose09:
+                case OBJSprite.Tutorial_CharacterPose10:
+                case OBJSprite.Tutorial_CharacterPose12:
                     {
                         switch (format)
                         {
                             case ExScreen.ScreenFormat._640_960:
-                                return new[] { characterPose, -708246059 };
+                                return new[] { characterPose, OBJSprite.Tutorial_CommentsBar960 };
                             case ExScreen.ScreenFormat._640_1136:
                             case ExScreen.ScreenFormat._1080_1920:
-                                return new[] { characterPose, -1721612331 };
+                                return new[] { characterPose, OBJSprite.Tutorial_CommentsBarSD1920 };
                             case ExScreen.ScreenFormat._768_1024:
                             case ExScreen.ScreenFormat._1536_2048:
-                                return new[] { characterPose, -1721591119 };
+                                return new[] { characterPose, OBJSprite.Tutorial_CommentsBarSD2048 };
                         }
                         break;
                     }
@@ -339,10 +339,10 @@ namespace Tutorial
         {
             switch (characterPose)
             {
-                case -72776710:
-                case -72776709:
-                case -72776708:
-                case -72776707:
+                case OBJSprite.Tutorial_CharacterPose01:
+                case OBJSprite.Tutorial_CharacterPose02:
+                case OBJSprite.Tutorial_CharacterPose03:
+                case OBJSprite.Tutorial_CharacterPose04:
                     {
                         switch (format)
                         {
@@ -356,13 +356,13 @@ namespace Tutorial
                                 return 48;
                         }
                     break; }
-                case -72776706:
-                case -72776705:
-                case -72776704:
-                case -72776703:
-                case -72776702:
-                case -72776680:
-                case -72776678:
+                case OBJSprite.Tutorial_CharacterPose05:
+                case OBJSprite.Tutorial_CharacterPose06:
+                case OBJSprite.Tutorial_CharacterPose07:
+                case OBJSprite.Tutorial_CharacterPose08:
+                case OBJSprite.Tutorial_CharacterPose09:
+                case OBJSprite.Tutorial_CharacterPose10:
+                case OBJSprite.Tutorial_CharacterPose12:
                     {
                         switch (format)
                         {

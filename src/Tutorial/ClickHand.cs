@@ -24,8 +24,8 @@ namespace Tutorial
 
         public ClickHand(ExScreen.ScreenFormat format)
         {
-            _hand = new OBJImage(OBJSprite.Create(1452661366));
-            _clickCircle = new OBJImage(OBJSprite.Create(1002132198));
+            _hand = new OBJImage(OBJSprite.Create(OBJSprite.Tutorial_ClickHand));
+            _clickCircle = new OBJImage(OBJSprite.Create(OBJSprite.Tutorial_ClickHandCircle));
 
             switch (format)
             {

@@ -30,8 +30,8 @@ namespace Tutorial
 
         public SwipeHand(ExScreen.ScreenFormat format, bool moveUp = true)
         {
-            _tail = new OBJUCSpriteImage((UCSpriteTexture)(object)OBJSprite.Create(686990481));
-            _hand = new OBJImage(OBJSprite.Create(282571681));
+            _tail = new OBJUCSpriteImage((UCSpriteTexture)OBJSprite.Create(OBJSprite.Tutorial_HandMoveTail));
+            _hand = new OBJImage(OBJSprite.Create(OBJSprite.Tutorial_MoveHand));
             _moveUp = moveUp;
             _handPosition = 0.0f;
             _tailLength = 0.0f;

@@ -28,7 +28,7 @@ namespace OnlineBattle
         {
             get
             {
-                return 16;
+                return ServerFramework.RequestKind.GAME_PLAY;
             }
         }
 

@@ -36,7 +36,7 @@ namespace OnlineBattle
 		{
 			get
 			{
-				return 16;
+				return RequestKind.GAME_PLAY;
 			}
 		}
 

@@ -31,7 +31,7 @@ namespace OnlineBattle
         {
             get
             {
-                return 16;
+                return RequestKind.GAME_PLAY;
             }
         }
 

@@ -29,7 +29,7 @@ namespace OnlineBattle
 		{
 			get
 			{
-				return 16;
+				return RequestKind.GAME_PLAY;
 			}
 		}
 

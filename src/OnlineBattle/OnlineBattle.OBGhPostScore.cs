@@ -35,7 +35,7 @@ namespace OnlineBattle
 		{
 			get
 			{
-				return 16;
+				return RequestKind.GAME_PLAY;
 			}
 		}
 

@@ -49,7 +49,7 @@ namespace OnlineBattle
 		{
 			get
 			{
-				return 16;
+				return RequestKind.GAME_PLAY;
 			}
 		}
 

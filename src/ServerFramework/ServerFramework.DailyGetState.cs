@@ -52,7 +52,7 @@ namespace ServerFramework
         {
             get
             {
-                return 16;
+                return RequestKind.GAME_PLAY;
             }
         }
 

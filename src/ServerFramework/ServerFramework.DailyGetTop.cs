@@ -34,7 +34,7 @@ namespace ServerFramework
 		{
 			get
 			{
-				return 16;
+				return RequestKind.GAME_PLAY;
 			}
 		}
 

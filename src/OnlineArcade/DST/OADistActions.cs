@@ -29,7 +29,7 @@ namespace OnlineArcade.DST
         {
             get
             {
-                return 256;
+                return RequestKind.ONLINE_ARCADE;
             }
         }
         public RequestPriority Priority
@@ -102,7 +102,7 @@ namespace OnlineArcade.DST
         {
             get
             {
-                return 256;
+                return RequestKind.ONLINE_ARCADE;
             }
         }
         public RequestPriority Priority
@@ -181,7 +181,7 @@ namespace OnlineArcade.DST
         {
             get
             {
-                return 256;
+                return RequestKind.ONLINE_ARCADE;
             }
         }
         public RequestPriority Priority
@@ -257,7 +257,7 @@ namespace OnlineArcade.DST
         {
             get
             {
-                return 256;
+                return RequestKind.ONLINE_ARCADE;
             }
         }
         public RequestPriority Priority
@@ -329,7 +329,7 @@ namespace OnlineArcade.DST
         {
             get
             {
-                return 256;
+                return RequestKind.ONLINE_ARCADE;
             }
         }
         public RequestPriority Priority

@@ -33,7 +33,7 @@ namespace OnlineArcade.DST
         {
             get
             {
-                return 256;
+                return RequestKind.ONLINE_ARCADE;
             }
         }
         public RequestPriority Priority

@@ -34,7 +34,7 @@ namespace OnlineArcade.DST
         {
             get
             {
-                return 256;
+                return RequestKind.ONLINE_ARCADE;
             }
         }
         public RequestPriority Priority

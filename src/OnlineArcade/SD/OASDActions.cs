@@ -33,7 +33,7 @@ namespace OnlineArcade.SD
         {
             get
             {
-                return 256;
+                return RequestKind.ONLINE_ARCADE;
             }
         }
         public RequestPriority Priority
@@ -105,7 +105,7 @@ namespace OnlineArcade.SD
         {
             get
             {
-                return 256;
+                return RequestKind.ONLINE_ARCADE;
             }
         }
         public RequestPriority Priority
@@ -179,7 +179,7 @@ namespace OnlineArcade.SD
         {
             get
             {
-                return 256;
+                return RequestKind.ONLINE_ARCADE;
             }
         }
         public RequestPriority Priority
@@ -254,7 +254,7 @@ namespace OnlineArcade.SD
         {
             get
             {
-                return 256;
+                return RequestKind.ONLINE_ARCADE;
             }
         }
         public RequestPriority Priority
@@ -326,7 +326,7 @@ namespace OnlineArcade.SD
         {
             get
             {
-                return 256;
+                return RequestKind.ONLINE_ARCADE;
             }
         }
         public RequestPriority Priority
@@ -398,7 +398,7 @@ namespace OnlineArcade.SD
         {
             get
             {
-                return 256;
+                return RequestKind.ONLINE_ARCADE;
             }
         }
         public RequestPriority Priority

@@ -33,7 +33,7 @@ namespace OnlineArcade.SD
         {
             get
             {
-                return 256;
+                return RequestKind.ONLINE_ARCADE;
             }
         }
 

@@ -368,11 +368,11 @@ public static class OBJSprite {
     public static UnityEngine.Vector2 BorderSize(int spriteID, UnityEngine.Vector2 refSize) {
         var spritePair = Extensions.GUIEx.OBJ.ObjectiveGUI.SpriteContainer.GetUnitySpritePair(spriteID );
         var border = Extensions.GUIEx.OBJ.USpriteExtensions.GetBorderConsiderBounds(spritePair.Key );
-        UnityEngine.Vector2 borderted = new UnityEngine.Vector2(spritePair.Value.Size.width, spritePair.Value.Size.height);
+        UnityEngine.Vector2 spriteSize = new UnityEngine.Vector2(spritePair.Value.Size.width, spritePair.Value.Size.height);
         // Example: a 100 px wide sprite with 10 px left and right borders has an 80 px middle.
         // With refSize.x = 160 the result is 160 + 20 * 160 / 80 = 200. If the borders cover the
         // whole side, the divisor is zero and the float result is infinite or NaN.
-        return new UnityEngine.Vector2(refSize.x + (border.x + border.z ) * refSize.x / (borderted.x - border.x - border.z ),
-                           refSize.y + (border.y + border.w ) * refSize.y / (borderted.y - border.y - border.w));
+        return new UnityEngine.Vector2(refSize.x + (border.x + border.z ) * refSize.x / (spriteSize.x - border.x - border.z ),
+                           refSize.y + (border.y + border.w ) * refSize.y / (spriteSize.y - border.y - border.w));
     }
 }

@@ -126,7 +126,7 @@ namespace Extensions.GUIEx
 
         IControl Find(string name, bool depth = false);
 
-        IControl Find(Predicate<IControl> predivate, bool depth = false);
+        IControl Find(Predicate<IControl> predicate, bool depth = false);
 
         IControl[] FindAll(string name, bool depth = false);
 

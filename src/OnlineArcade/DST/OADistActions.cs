@@ -137,12 +137,12 @@ namespace OnlineArcade.DST
         /// Returns object[] with [0] -> int gameID; [1] -> int btl
         /// </summary>
         public object Parse(ref int cursor, ref string answer) {
-            int gHBBS;
+            int gameID;
             int btl = 0;
             // Both ints must be read. The result is an object array of boxed ints.
-            if (Parser.ReadInt(ref cursor, ref answer, out gHBBS) &&
+            if (Parser.ReadInt(ref cursor, ref answer, out gameID) &&
                     Parser.ReadInt(ref cursor, ref answer, out btl)) {
-                return new object[] { gHBBS, btl };
+                return new object[] { gameID, btl };
             }
             return new ServerErrors.ParseError();
         }
@@ -216,12 +216,12 @@ namespace OnlineArcade.DST
         /// Parses the answer and return int[] with [0] -> Amount; [1] -> oldElo; [2] -> newElo
         /// </summary>
         public object Parse(ref int cursor, ref string answer) {
-            int[] rpase = new int[3];
+            int[] result = new int[3];
             // All three ints must be present. Reading only one or two still returns ParseError.
-            if (Parser.ReadInt(ref cursor, ref answer, out rpase[0]) &&
-                    Parser.ReadInt(ref cursor, ref answer, out rpase[1]) &&
-                    Parser.ReadInt(ref cursor, ref answer, out rpase[2])) {
-                return rpase;
+            if (Parser.ReadInt(ref cursor, ref answer, out result[0]) &&
+                    Parser.ReadInt(ref cursor, ref answer, out result[1]) &&
+                    Parser.ReadInt(ref cursor, ref answer, out result[2])) {
+                return result;
             }
             return new ServerErrors.ParseError();
         }

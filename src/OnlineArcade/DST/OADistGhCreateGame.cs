@@ -78,15 +78,15 @@ namespace OnlineArcade.DST
             ServerErrors.NoGhost ng = new ServerErrors.NoGhost();
             int val;
             string st;
-            Dictionary<string, object> _rpase = new Dictionary<string, object>();
+            Dictionary<string, object> result = new Dictionary<string, object>();
             BotPlayerData data = new BotPlayerData();
             data.State = new APlayerState.SyncPack();
-            _rpase.Add("data", data);
+            result.Add("data", data);
             if (!Parser.ReadInt(ref cursor, ref answer, out val)) {
                 Parser.ReadAllRequestData(ref cursor, ref answer);
                 return ng;
             }
-            _rpase.Add("id", val);
+            result.Add("id", val);
             if (!Parser.ReadString(ref cursor, ref answer, out data.Name)) {
                 Parser.ReadAllRequestData(ref cursor, ref answer);
                 return ng;
@@ -97,7 +97,7 @@ namespace OnlineArcade.DST
                 Parser.ReadAllRequestData(ref cursor, ref answer);
                 return ng;
             }
-            _rpase.Add("ELORate", val);
+            result.Add("ELORate", val);
             if (!Parser.ReadInt(ref cursor, ref answer, out val)) {
                 Parser.ReadAllRequestData(ref cursor, ref answer);
                 return ng;
@@ -154,30 +154,30 @@ namespace OnlineArcade.DST
                 Parser.ReadAllRequestData(ref cursor, ref answer);
                 return ng;
             }
-            _rpase.Add("level", val);
+            result.Add("level", val);
             if (!json.GetInt("flawless", out val)) {
                 Parser.ReadAllRequestData(ref cursor, ref answer);
                 return ng;
             }
-            _rpase.Add("flawless", val);
+            result.Add("flawless", val);
             if (!json.GetInt("hit", out val)) {
                 Parser.ReadAllRequestData(ref cursor, ref answer);
                 return ng;
             }
-            _rpase.Add("hit", val);
+            result.Add("hit", val);
             if (!Parser.ReadString(ref cursor, ref answer, out st)) {
                 Parser.ReadAllRequestData(ref cursor, ref answer);
                 return ng;
             }
-            _rpase.Add("hash", st);
+            result.Add("hash", st);
             if (!Parser.ReadInt(ref cursor, ref answer, out val)) {
                 Parser.ReadAllRequestData(ref cursor, ref answer);
                 return ng;
             }
-            _rpase.Add("timeStamp", val);
+            result.Add("timeStamp", val);
             // Wrapped as a JsonObject with lower-case keys such as "ELORate", "data" and
             // "timeStamp".
-            return new JsonObject(_rpase);
+            return new JsonObject(result);
         }
         #endregion
     }

@@ -140,12 +140,12 @@ namespace OnlineArcade.SD
         /// Returns object[] with [0] -> int gameID; [1] -> int btl
         /// </summary>
         public object Parse(ref int cursor, ref string answer) {
-            int gHBBS;
+            int gameID;
             int btl = 0;
             // Both ints are required. The result is an object array of boxed ints.
-            if (Parser.ReadInt(ref cursor, ref answer, out gHBBS) &&
+            if (Parser.ReadInt(ref cursor, ref answer, out gameID) &&
                     Parser.ReadInt(ref cursor, ref answer, out btl)) {
-                return new object[] { gHBBS, btl };
+                return new object[] { gameID, btl };
             }
             return new ServerErrors.ParseError();
         }
@@ -214,12 +214,12 @@ namespace OnlineArcade.SD
         /// Parses the answer and return int[] with [0] -> Amount; [1] -> oldElo; [2] -> newElo
         /// </summary>
         public object Parse(ref int cursor, ref string answer) {
-            int[] rpase = new int[3];
+            int[] result = new int[3];
             // All three ints must be present. A partial read still returns ParseError.
-            if (Parser.ReadInt(ref cursor, ref answer, out rpase[0]) &&
-                    Parser.ReadInt(ref cursor, ref answer, out rpase[1]) &&
-                    Parser.ReadInt(ref cursor, ref answer, out rpase[2])) {
-                return rpase;
+            if (Parser.ReadInt(ref cursor, ref answer, out result[0]) &&
+                    Parser.ReadInt(ref cursor, ref answer, out result[1]) &&
+                    Parser.ReadInt(ref cursor, ref answer, out result[2])) {
+                return result;
             }
             return new ServerErrors.ParseError();
         }
@@ -437,67 +437,67 @@ namespace OnlineArcade.SD
             ServerErrors.NoGhost ng = new ServerErrors.NoGhost();
             int val;
             string st;
-            Dictionary<string, object> _rpase = new Dictionary<string, object>();
+            Dictionary<string, object> result = new Dictionary<string, object>();
             if (!Parser.ReadInt(ref cursor, ref answer, out val)) {
                 Parser.ReadAllRequestData(ref cursor, ref answer);
                 return ng;
             }
-            _rpase["ID"] = val;
+            result["ID"] = val;
             if (!Parser.ReadString(ref cursor, ref answer, out st)) {
                 Parser.ReadAllRequestData(ref cursor, ref answer);
                 return ng;
             }
-            _rpase["Name"] = st;
+            result["Name"] = st;
             if (!Parser.ReadInt(ref cursor, ref answer, out val)) {
                 Parser.ReadAllRequestData(ref cursor, ref answer);
                 return ng;
             }
-            _rpase["Level"] = val;
+            result["Level"] = val;
             if (!Parser.ReadInt(ref cursor, ref answer, out val)) {
                 Parser.ReadAllRequestData(ref cursor, ref answer);
                 return ng;
             }
-            _rpase["ExpSc"] = val;
+            result["ExpSc"] = val;
             if (!Parser.ReadInt(ref cursor, ref answer, out val)) {
                 Parser.ReadAllRequestData(ref cursor, ref answer);
                 return ng;
             }
-            _rpase["ELORate"] = val;
+            result["ELORate"] = val;
             if (!Parser.ReadString(ref cursor, ref answer, out st)) {
                 Parser.ReadAllRequestData(ref cursor, ref answer);
                 return ng;
             }
             // Bin is unpacked by BinaryDecoder. An unknown tag gives an empty array, while
             // malformed content after a known tag throws rather than yielding NoGhost.
-            _rpase["Bin"] = ServerFramework.BinaryDecoder.Decode(st);
+            result["Bin"] = ServerFramework.BinaryDecoder.Decode(st);
             if (!Parser.ReadInt(ref cursor, ref answer, out val)) {
                 Parser.ReadAllRequestData(ref cursor, ref answer);
                 return ng;
             }
-            _rpase["Shoot"] = val;
+            result["Shoot"] = val;
             if (!Parser.ReadInt(ref cursor, ref answer, out val)) {
                 Parser.ReadAllRequestData(ref cursor, ref answer);
                 return ng;
             }
-            _rpase["Hit"] = val;
+            result["Hit"] = val;
             if (!Parser.ReadInt(ref cursor, ref answer, out val)) {
                 Parser.ReadAllRequestData(ref cursor, ref answer);
                 return ng;
             }
-            _rpase["Flawless"] = val;
+            result["Flawless"] = val;
             if (!Parser.ReadString(ref cursor, ref answer, out st)) {
                 Parser.ReadAllRequestData(ref cursor, ref answer);
                 return ng;
             }
-            _rpase["Hash"] = st;
+            result["Hash"] = st;
             if (!Parser.ReadInt(ref cursor, ref answer, out val)) {
                 Parser.ReadAllRequestData(ref cursor, ref answer);
                 return ng;
             }
-            _rpase["TimeStamp"] = val;
+            result["TimeStamp"] = val;
             // Returned as a raw Dictionary with capitalised keys, unlike the JsonObject with
             // lower-case keys built by ParseGameData.
-            return _rpase;
+            return result;
         }
         #endregion
     }

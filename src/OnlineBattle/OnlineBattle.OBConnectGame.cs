@@ -12,8 +12,7 @@ namespace OnlineBattle
             CallBack = callBack;
 
             // The order is gameID, then court as an int, then bet.
-            string[] strings = { gameID + "", ((int)courtID) + "", bet + "" };
-            RequestData = strings;
+            RequestData = new string[] { gameID + "", ((int)courtID) + "", bet + "" };
         }
 
         public int RequestID

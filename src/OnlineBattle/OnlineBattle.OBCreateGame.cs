@@ -12,8 +12,7 @@ namespace OnlineBattle
         {
             CallBack = callBack;
             // The court goes first, as its integer value, then the bet.
-            string[] strings = { ((int)courtID) + "", bet + "" };
-            RequestData = strings;
+            RequestData = new string[] { ((int)courtID) + "", bet + "" };
         }
 
         public int RequestID

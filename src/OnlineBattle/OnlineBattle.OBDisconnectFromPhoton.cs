@@ -19,9 +19,8 @@ namespace OnlineBattle
 
             // The digest order is gameHash, plindx, the salt, gameID, bet, court. Bet comes before
             // court here, the reverse of OBOppDisconnect.
-            string[] strings = { gameID + "", plindx + "",
+            RequestData = new string[] { gameID + "", plindx + "",
 				Extensions.ExtensionsFW.Hash.SHA512_Encode(string.Format("{0}{1}{2}{3}{4}{5}", gameHash, plindx, "<score-hash-salt>", gameID, bet, (int) court)) };
-            RequestData = strings;
         }
 
 		public int RequestID

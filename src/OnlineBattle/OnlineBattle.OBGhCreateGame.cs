@@ -15,8 +15,7 @@ namespace OnlineBattle
             CallBack = callBack;
 
             // The noob flag is sent as 1 or 0, after the court's integer value.
-            string[] strings = { ((int)court) + "", (noob?1:0) + "" };
-            RequestData = strings;
+            RequestData = new string[] { ((int)court) + "", (noob?1:0) + "" };
         }
 
         public int RequestID

@@ -17,8 +17,7 @@ namespace OnlineBattle
             RequestType = ServerFramework.RequestType.Merge;
             CallBack = callBack;
             // The court goes first, as its integer value, then gID.
-            string[] strings = { ((int)court) + "", gID + "" };
-            RequestData = strings;
+            RequestData = new string[] { ((int)court) + "", gID + "" };
         }
 
         public int RequestID

@@ -19,8 +19,7 @@ namespace OnlineBattle
 			// The digest covers the salt, stamp, win, hash and gameID joined with no separator, in
 			// that order. Example: stamp 1700, win 1, hash "ab" and gameID 42 hash the salt
 			// followed by "17001ab42".
-			string[] strings = { win + "",gameID + "",Extensions.ExtensionsFW.Hash.SHA512_Encode("<score-hash-salt>" + stamp + win + hash + gameID) };
-			RequestData = strings;
+			RequestData = new string[] { win + "",gameID + "",Extensions.ExtensionsFW.Hash.SHA512_Encode("<score-hash-salt>" + stamp + win + hash + gameID) };
 		}
 
 		public int RequestID

@@ -17,10 +17,9 @@ namespace OnlineBattle
 			// The digest order is gameHash, plindx, the salt, gameID, court, bet. Here court comes
 			// before bet, while OBDisconnectFromPhoton puts bet first, so the two requests cannot
 			// share one builder. winnerID is sent in plain form and is not signed.
-			string[] strings = { gameID + "", plindx + "",
+			RequestData = new string[] { gameID + "", plindx + "",
 				Extensions.ExtensionsFW.Hash.SHA512_Encode(string.Format("{0}{1}{2}{3}{4}{5}", gameHash, plindx, "<score-hash-salt>", gameID, ((int)court), bet)),
 				winnerID + ""};
-            RequestData = strings;
         }
 
         public int RequestID

@@ -19,7 +19,7 @@ namespace OnlineBattle
 			// court 2, bet 50 and oppScore 250 give "7", then the salt, then "42ab300250250".
 			// gameHash, court and bet enter only the digest, while oppScore is both signed and
 			// sent in plain form.
-			string[] strings = {
+			RequestData = new string[] {
 				gameID + "",
 				plID + "",
 				score + "",
@@ -34,7 +34,6 @@ namespace OnlineBattle
 				                                                         oppScore)),
 				oppScore+""
 			};
-			RequestData = strings;
 		}
 
 		public int RequestID

@@ -17,8 +17,7 @@ namespace ServerFramework
 		{
             CallBack = callBack;
 
-            string[] strings = { timeStamp + "" };
-            RequestData = strings;
+            RequestData = new string[] { timeStamp + "" };
 		}
 
 

@@ -17,8 +17,7 @@ namespace ServerFramework
             CallBack = callBack;
 
             // The requested length is the only parameter sent.
-            string[] strings = { length + "" };
-            RequestData = strings;
+            RequestData = new string[] { length + "" };
 		}
 
 

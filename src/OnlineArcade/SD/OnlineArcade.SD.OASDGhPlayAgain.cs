@@ -17,8 +17,7 @@ namespace OnlineArcade.SD
             RequestType = ServerFramework.RequestType.Merge;
 
             // The court goes first, sent as the integer value of the enum, followed by gID.
-            string[] strings = { ((int)court) + "", gID + "" };
-            RequestData = strings;
+            RequestData = new string[] { ((int)court) + "", gID + "" };
         }
 
         public int RequestID

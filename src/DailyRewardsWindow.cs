@@ -38,7 +38,7 @@ public class DailyRewardsWindow : Window
     void DailyRewardsWindow_OnShow()
     {
         GUIManager.Player.PlayClip(AudioSourceType.GUI, AudioClipType.GUI_Victory, 1f);
-        _rwGUI = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load<UnityEngine.GameObject>("GUI/DailyRewards")).GetComponent<DailyRewards.DailyRwAnimationList>() as DailyRewards.DailyRwAnimationList;
+        _rwGUI = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load<UnityEngine.GameObject>("GUI/DailyRewards")).GetComponent<DailyRewards.DailyRwAnimationList>();
         // A higher depth renders later in Unity, so the reward scene draws over cameras with a
         // lower depth.
         _rwGUI.Camera.depth = 250;

@@ -71,7 +71,7 @@ namespace DailyRewards
 
                     GameObject go = null;
                     if (!string.IsNullOrEmpty(prefabPath))
-                        go = (GameObject)Object.Instantiate(Resources.Load<GameObject>(prefabPath));                    
+                        go = Object.Instantiate(Resources.Load<GameObject>(prefabPath));                    
 
                     DailyRwDay day = go ? go.GetComponent<DailyRwDay>() : null;
                     if (day)

@@ -81,7 +81,7 @@ namespace ServerFramework
                 byte[] bytes = new byte[data.Length - startIndex];
                 int index = startIndex;
                 for (int arrIndex = 0; index < data.Length; index++) {
-                    int value = (int)data[index] - _UNICODE_START;
+                    int value = data[index] - _UNICODE_START;
                     if (value >= 0 && value <= byte.MaxValue)
                         bytes[arrIndex] = (byte)value;
                     else

@@ -135,7 +135,7 @@ namespace OnlineArcade.DST
             }
             // The string is Base64 of a JSON object. level, flawless and hit are read from inside
             // it, not from the outer answer.
-            JsonObject json = JsonObject.JsonDecode(Extensions.ExtensionsFW.Hash.Base64_Decode((st)));
+            JsonObject json = JsonObject.JsonDecode(Extensions.ExtensionsFW.Hash.Base64_Decode(st));
             // Every shot setting and outfitID must be present. Any one missing rejects the whole
             // opponent.
             if (!json.GetVector3("shotOffset", out data.ShotOffset) ||

@@ -31,31 +31,31 @@ namespace ServerFramework
             if (string.IsNullOrEmpty(data))
                 return new byte[0];
             switch ((int) data[0]) {
-                case BinaryDecoder.DECODER_0x3E8:
-                    return BinaryDecoder.Decoder0x3E8.Instance.StringToBytes(1, ref data);
-                case BinaryDecoder.DECODER_BASE64:
-                    return BinaryDecoder.DecoderBase64.Instance.StringToBytes(1, ref data);
+                case DECODER_0x3E8:
+                    return Decoder0x3E8.Instance.StringToBytes(1, ref data);
+                case DECODER_BASE64:
+                    return DecoderBase64.Instance.StringToBytes(1, ref data);
                 default:
                     return new byte[0];
             }
         }
         public static string Encode(byte[] bytes) {
-            int decoder = BinaryDecoder.DEFAULT;
+            int decoder = DEFAULT;
             // Capacity is only seeded with the byte count. Base64 output is longer (4 chars per 3
             // bytes), and the builder grows as needed.
-            if (BinaryDecoder._Sb.Capacity < bytes.Length)
-                BinaryDecoder._Sb.Capacity = bytes.Length;
-            BinaryDecoder._Sb.Clear();
-            BinaryDecoder._Sb.Append((char) decoder);
+            if (_Sb.Capacity < bytes.Length)
+                _Sb.Capacity = bytes.Length;
+            _Sb.Clear();
+            _Sb.Append((char) decoder);
             switch (decoder) {
-                case BinaryDecoder.DECODER_0x3E8:
-                    BinaryDecoder.Decoder0x3E8.Instance.BytesToString(bytes, ref BinaryDecoder._Sb);
+                case DECODER_0x3E8:
+                    Decoder0x3E8.Instance.BytesToString(bytes, ref _Sb);
                     break;
-                case BinaryDecoder.DECODER_BASE64:
-                    BinaryDecoder.DecoderBase64.Instance.BytesToString(bytes, ref BinaryDecoder._Sb);
+                case DECODER_BASE64:
+                    DecoderBase64.Instance.BytesToString(bytes, ref _Sb);
                     break;
             }
-            return BinaryDecoder._Sb.ToString();
+            return _Sb.ToString();
         }
         abstract class ABinaryDecoder
         {
@@ -68,13 +68,13 @@ namespace ServerFramework
             /// </summary>
             public abstract void BytesToString(byte[] bytes, ref StringBuilder outBuilder);
         }
-        class Decoder0x3E8 : BinaryDecoder.ABinaryDecoder
+        class Decoder0x3E8 : ABinaryDecoder
         {
             const int _UNICODE_START = 0x1800;
             Decoder0x3E8() {
             }
             static Decoder0x3E8() {
-                BinaryDecoder.Decoder0x3E8.Instance = new Decoder0x3E8();
+                Instance = new Decoder0x3E8();
             }
             public static Decoder0x3E8 Instance { get; private set; }
             public override byte[] StringToBytes(int startIndex, ref string data) {
@@ -96,12 +96,12 @@ namespace ServerFramework
                 }
             }
         }
-        class DecoderBase64 : BinaryDecoder.ABinaryDecoder
+        class DecoderBase64 : ABinaryDecoder
         {
             DecoderBase64() {
             }
             static DecoderBase64() {
-                BinaryDecoder.DecoderBase64.Instance = new DecoderBase64();
+                Instance = new DecoderBase64();
             }
             public static DecoderBase64 Instance { get; private set; }
             public override byte[] StringToBytes(int startIndex, ref string data) {
